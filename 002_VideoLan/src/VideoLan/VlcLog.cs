@@ -171,7 +171,6 @@ namespace VideoLan
                 // an enumerator is alive.
                 it = InteropMethods.libvlc_log_get_iterator(_log.p_log, ref _log.ex);
                 _log.ex.CheckException();
-                MoveNext();
             }
 
             #region Dispose

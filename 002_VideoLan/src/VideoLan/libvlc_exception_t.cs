@@ -18,8 +18,17 @@ namespace VideoLan
             InteropMethods.libvlc_exception_init(out this);
         }
 
+        /// <summary>
+        /// Throws the engine's message when the last native call raised, after clearing it.
+        /// </summary>
         public void CheckException()
         {
+            if (b_raised != 0)
+            {
+                string Message = Marshal.PtrToStringAnsi(psz_message);
+                InteropMethods.libvlc_exception_clear(ref this);
+                throw new Exception(Message);
+            }
         }
 
         /// <summary>
