@@ -6,7 +6,8 @@ namespace LANTEBEX
 {
     /// <summary>
     /// Reads a media file's duration and video size through the MediaInfo library
-    /// (libmediainfo.so.0), whose MediaInfoA_* functions take and give UTF-8 text.
+    /// (libmediainfo.so.0), whose MediaInfoA_* functions take and give text in the locale's
+    /// encoding, UTF-8 on these machines.
     /// </summary>
     public class MediaInfo
     {
@@ -26,8 +27,6 @@ namespace LANTEBEX
         [DllImport(Lib)]
         private static extern IntPtr MediaInfoA_New();
         [DllImport(Lib)]
-        private static extern IntPtr MediaInfoA_Option(IntPtr Handle, [MarshalAs(UnmanagedType.LPUTF8Str)] string Option, [MarshalAs(UnmanagedType.LPUTF8Str)] string Value);
-        [DllImport(Lib)]
         private static extern IntPtr MediaInfoA_Open(IntPtr Handle, [MarshalAs(UnmanagedType.LPUTF8Str)] string FileName);
         [DllImport(Lib)]
         private static extern IntPtr MediaInfoA_Get(IntPtr Handle, int StreamKind, IntPtr StreamNumber, [MarshalAs(UnmanagedType.LPUTF8Str)] string Parameter, int KindOfInfo, int KindOfSearch);
@@ -46,7 +45,6 @@ namespace LANTEBEX
             if (m_Handle == IntPtr.Zero)
             {
                 m_Handle = MediaInfoA_New();
-                MediaInfoA_Option(m_Handle, "CharSet", "UTF-8");
             }
             MediaInfoA_Open(m_Handle, strFileName);
         }
