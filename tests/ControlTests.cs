@@ -58,6 +58,10 @@ namespace Tests
         {
             Panel panel = Show(new Panel());
             DragUI.SetDrag(panel);
+            // A control on another form registered later must not take the earlier one's drag.
+            Form other = new Form();
+            other.Controls.Add(new Panel());
+            DragUI.SetDrag(other.Controls[0]);
             string path = Path.GetTempFileName();
             int saved = dup(2);
             using (FileStream file = new FileStream(path, FileMode.Create))
@@ -71,6 +75,7 @@ namespace Tests
             File.Delete(path);
             Assert.Contains("ReleaseCapture()", calls);
             Assert.Contains(string.Format("SendMessage(hwnd=0x{0:x}, wMsg=0x112, wParam=0xF012, lParam=0)", m_Form.Handle.ToInt64()), calls);
+            other.Dispose();
         }
 
         [Fact]

@@ -16,8 +16,7 @@ namespace LANTEBEX
 
 
         /// <summary>
-        /// Only one control is held; a later SetDrag replaces it, so earlier registered controls
-        /// then move the last control's form.
+        /// The control being dragged: the one registered last, then the one pressed.
         /// </summary>
         private static Control m_DragUI;
 
@@ -36,6 +35,7 @@ namespace LANTEBEX
 
         static void DragUI_MouseDown(object sender, MouseEventArgs e)
         {
+            m_DragUI = (Control)sender;
             // Capture must be released first, or the system move loop does not receive the mouse.
             ReleaseCapture();
             if (m_DragUI is Form)

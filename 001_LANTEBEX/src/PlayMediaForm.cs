@@ -39,7 +39,7 @@ namespace LANTEBEX
         #region Construct function
         /// <summary>
         /// Any failure while reading metadata or sizing is swallowed, leaving the form at its
-        /// designer size and defaults.
+        /// designer size; the MediaInfo is closed and the buttons are set up all the same.
         /// </summary>
         public PlayMediaForm(string strFileName)
         {
@@ -55,16 +55,19 @@ namespace LANTEBEX
                 // Must run before Close, because GetMediaSize still reads width and height from
                 // the open MediaInfo.
                 SetFlvPlayerSize(m_FileName); 
-                m_MediaInfo.Close();
-
-                // Attached after the initial sizing so the minimum-size handler does not run on
-                // that first resize.
-                this.Resize += PlayMediaForm_Resize;
-
-                InitButtonImg();
-                ptbStop.Enabled = false;
             }
             catch { }
+            finally
+            {
+                m_MediaInfo.Close();
+            }
+
+            // Attached after the initial sizing so the minimum-size handler does not run on
+            // that first resize.
+            this.Resize += PlayMediaForm_Resize;
+
+            InitButtonImg();
+            ptbStop.Enabled = false;
         }
 
         private void InitButtonImg()
@@ -126,8 +129,7 @@ namespace LANTEBEX
                 this.Text = CMM.GetFileNameWithoutExt(m_FileName);  
                 
                 
-                // The timer starts before Play; an exception in Play leaves it running with state
-                // still Stop.
+                // The timer starts before Play; an exception in Play stops it again.
                 tmrProgress.Start();
                 m_Position = 0;
                 flvPlayer1.Play(m_FileName);
@@ -139,7 +141,11 @@ namespace LANTEBEX
                 ptbStop.Enabled = true; 
 
             }
-            catch { }
+            catch
+            {
+                tmrProgress.Stop();
+                m_PlayMediaState = PlayMediaState.Stop;
+            }
         }
         /// <summary>
         /// 暂停后恢复
