@@ -106,6 +106,14 @@ namespace Tests
             Assert.Equal(42.0 / 150, scroller.getFrom(), 6);
             Assert.Equal(2, events);
 
+            // After the release, a press below the handle steps it 20 pixels, not dragging it.
+            Cursor.Position = scroller.PointToScreen(new Point(5, 120));
+            Ui.Pump();
+            Ui.Call(scroller, "OnMouseDown", Ui.Left(5, 120));
+            Ui.Call(scroller, "Tick", null, EventArgs.Empty);
+            Ui.Call(scroller, "OnMouseUp", Ui.Left(5, 120));
+            Assert.Equal(62.0 / 150, scroller.getFrom(), 6);
+
             scroller.setHandlerFrom(0.5);
             Assert.Equal(0.5, scroller.getFrom(), 6);
         }
@@ -132,6 +140,9 @@ namespace Tests
             scroller.setHandlerSize(1.5);
             Paint(scroller).Dispose();
             Assert.False(scroller.Visible);
+            // When the list outgrows the bar again, the bar shows again.
+            scroller.setHandlerSize(0.5);
+            Assert.True(scroller.Visible);
 
             Assert.Null(scroller.crop(Blank(15, 10, Color.Gray), 15, 10 - 16, 0, 8));
         }

@@ -204,6 +204,11 @@ namespace DVDLib
         public void setHandlerSize(double procent)
         {
             handlerSize = procent;
+            // A bar that hid itself because everything fitted shows again once it no longer does.
+            if (handlerSize < 1)
+            {
+                Show();
+            }
             Invalidate();
         }
         /// <summary>
@@ -327,6 +332,7 @@ namespace DVDLib
         private void scrollerMouseUp(object e, MouseEventArgs n)
         {
             timer1.Stop();
+            dragging = false;
         }
         /// <summary>
         /// Setur höndlarann þar sem óskað er.

@@ -127,6 +127,7 @@ namespace DVDLib
             textRect2 = new Rectangle(albumRect.X - backRect.X, albumRect.Y - backRect.Y - 1, Width - albumRect.X + backRect.X, albumRect.Height + 3);
             e.Graphics.DrawString(albumText, albumFont, shadowBrush, textRect, format);
             e.Graphics.DrawString(albumText, albumFont, albumBrush, textRect2, format);
+            format.Dispose();
         }
 
 

@@ -211,6 +211,7 @@ namespace DVDLib
 			e.Graphics.DrawString(hueString, font, brush, layoutRectangle, format);
 			layoutRectangle = new Rectangle(this.brightnessTextRect.X - this.backRect.X, (this.brightnessTextRect.Y - this.backRect.Y) - 1, (this.Width - this.brightnessTextRect.X) + this.backRect.X, this.brightnessTextRect.Height + 3);
 			e.Graphics.DrawString(brightnessString, font, brush, layoutRectangle, format);
+			format.Dispose();
 			
 		}   
 

@@ -11,6 +11,6 @@ namespace VideoLan
         /// <summary>
         /// The meta data that was changed
         /// </summary>
-        private libvlc_meta_t meta_type;
+        public libvlc_meta_t meta_type;
     }
 }

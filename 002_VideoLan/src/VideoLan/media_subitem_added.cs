@@ -12,6 +12,6 @@ namespace VideoLan
         /// <summary>
         /// The handle of the sub media that was just added.
         /// </summary>
-        private IntPtr new_child;
+        public IntPtr new_child;
     }
 }
