@@ -20,7 +20,7 @@ namespace LANTEBEX
             this.SizeMode = PictureBoxSizeMode.AutoSize;
 
             // The attached handler is empty, so resizing does not refit the label.
-            this.Resize += new EventHandler(this.TabControlEx_Resize);
+            this.Resize += new EventHandler(this.ButtonEx_Resize);
 
             m_labText = new Label();
             m_labText.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -129,7 +129,7 @@ namespace LANTEBEX
         {
             m_labText.Location = new Point(x, y);
         }
-        private void TabControlEx_Resize(object sender, EventArgs e)
+        private void ButtonEx_Resize(object sender, EventArgs e)
         { 
         }
     }

@@ -214,7 +214,7 @@ namespace DVDLib
         /// <summary>
         /// Hefur nær enga þýðingu.
         /// </summary>
-        private void Click(object e, MouseEventArgs n)
+        private void scrollerMouseClick(object e, MouseEventArgs n)
         {
         }
         /// <summary>
@@ -364,7 +364,7 @@ namespace DVDLib
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.DoubleBuffered = true;
             this.Size = new System.Drawing.Size(15, 150);
-            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Click);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.scrollerMouseClick);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.scrollerMouseDown);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.scrollerMouseUp);
             this.ResumeLayout(false);

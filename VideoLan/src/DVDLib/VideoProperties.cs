@@ -152,7 +152,7 @@ namespace DVDLib
             base.Size = new Size(0x174, 0x7c);
             base.MouseMove += new MouseEventHandler(this.OnMouseMove);
             base.MouseDown += new MouseEventHandler(this.OnMouseDown);
-            base.Resize += new EventHandler(this.VisualizationControl_Resize);
+            base.Resize += new EventHandler(this.VideoProperties_Resize);
             base.MouseUp += new MouseEventHandler(this.OnMouseUp);
             base.ResumeLayout(false);
 		}
@@ -478,7 +478,7 @@ namespace DVDLib
 		/// <summary>
 		/// Layout depends on Width, so any resize needs a full repaint.
 		/// </summary>
-		private void VisualizationControl_Resize(object sender, EventArgs e)
+		private void VideoProperties_Resize(object sender, EventArgs e)
 		{
 			this.Invalidate();
 		}
