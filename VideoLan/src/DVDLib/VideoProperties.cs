@@ -134,7 +134,7 @@ namespace DVDLib
 			brush = new SolidBrush(Color.FromArgb(137, 143, 162));
 			// The size is in pixels, so the text stays 11 px whatever the DPI scaling of the
 			// control.
-			font = new Font("Arial",(float)(11),System.Drawing.FontStyle.Regular,GraphicsUnit.Pixel);
+			font = new Font("Arial",11,System.Drawing.FontStyle.Regular,GraphicsUnit.Pixel);
 		}	
 
 	#region Component Designer generated code
@@ -149,7 +149,7 @@ namespace DVDLib
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             this.Name = NativeGuard.DecodeString("VgBpAGQAZQBvAFAAcgBvAHAAZQByAHQAaQBlAHMA");
-            base.Size = new Size(0x174, 0x7c);
+            base.Size = new Size(372, 124);
             base.MouseMove += new MouseEventHandler(this.OnMouseMove);
             base.MouseDown += new MouseEventHandler(this.OnMouseDown);
             base.Resize += new EventHandler(this.VideoProperties_Resize);
@@ -168,20 +168,20 @@ namespace DVDLib
 			// The background is stretched one pixel wider than the control.
 			e.Graphics.DrawImage(this.backImage, 0, 0, (this.Width + 1), this.Height);
 			// The close button is anchored to the right edge. For example, backRect X=10 and
-			// Width=372 give num=382. With the control 400 wide and closeRect.X=360, the button is
-			// drawn at 400-382+360=378.
-			int num = this.backRect.X + this.backRect.Width;
+			// Width=372 give backRight=382. With the control 400 wide and closeRect.X=360, the
+			// button is drawn at 400-382+360=378.
+			int backRight = this.backRect.X + this.backRect.Width;
 			if (this.closeButtonState == ButtonState.STANDARD)
 			{
-				e.Graphics.DrawImage(this.closeImage, (int)(this.Width - num) + this.closeRect.X, this.closeRect.Y - this.backRect.Y, this.closeRect.Width, this.closeRect.Height);
+				e.Graphics.DrawImage(this.closeImage, (this.Width - backRight) + this.closeRect.X, this.closeRect.Y - this.backRect.Y, this.closeRect.Width, this.closeRect.Height);
 			}
 			else if (this.closeButtonState == ButtonState.HOVER)
 			{
-				e.Graphics.DrawImage(this.closeHImage, (int)(this.Width - num) + this.closeHRect.X, this.closeHRect.Y - this.backRect.Y, this.closeHRect.Width, this.closeHRect.Height);
+				e.Graphics.DrawImage(this.closeHImage, (this.Width - backRight) + this.closeHRect.X, this.closeHRect.Y - this.backRect.Y, this.closeHRect.Width, this.closeHRect.Height);
 			}
 			else if (this.closeButtonState == ButtonState.PRESSED)
 			{
-				e.Graphics.DrawImage(this.closePImage, (int)(this.Width - num) + this.closePRect.X, this.closePRect.Y - this.backRect.Y, this.closePRect.Width, this.closePRect.Height);
+				e.Graphics.DrawImage(this.closePImage, (this.Width - backRight) + this.closePRect.X, this.closePRect.Y - this.backRect.Y, this.closePRect.Width, this.closePRect.Height);
 			}
 			e.Graphics.DrawImage(this.brightnessBarImage, this.brightnessBarRect.X - this.backRect.X, this.brightnessBarRect.Y - this.backRect.Y, this.brightnessBarRect.Width, this.brightnessBarRect.Height);
 			e.Graphics.DrawImage(this.hueBarImage, this.hueBarRect.X - this.backRect.X, this.hueBarRect.Y - this.backRect.Y, this.hueBarRect.Width, this.hueBarRect.Height);
@@ -245,7 +245,7 @@ namespace DVDLib
 		public void updateStates(Point ArgPoint)
 		{
 			this.resetButtonStates();
-			int val = this.backRect.X + this.backRect.Width;
+			int backRight = this.backRect.X + this.backRect.Width;
 			// The bounds are strict, so a point exactly on a button edge counts as outside.
 			if (((((this.backButtonRect.X - this.backRect.X) < ArgPoint.X) && ((this.backButtonRect.X - this.backRect.X) + this.backButtonRect.Width) > ArgPoint.X) && ((this.backButtonRect.Y - this.backRect.Y) < ArgPoint.Y)) && ((((this.backButtonRect.Y - this.backRect.Y) + this.backButtonRect.Height) > ArgPoint.Y)))
 			{
@@ -265,7 +265,7 @@ namespace DVDLib
 			}
 			else
 			{
-				if ((((((this.Width - val) + this.closeRect.X) < ArgPoint.X) && (((this.Width - val) + this.closeRect.X) + this.closeRect.Width) > ArgPoint.X) && ((this.closeRect.Y - this.backRect.Y) < ArgPoint.Y)) && ((((this.closeRect.Y - this.backRect.Y) + this.closeRect.Height) > ArgPoint.Y)))
+				if ((((((this.Width - backRight) + this.closeRect.X) < ArgPoint.X) && (((this.Width - backRight) + this.closeRect.X) + this.closeRect.Width) > ArgPoint.X) && ((this.closeRect.Y - this.backRect.Y) < ArgPoint.Y)) && ((((this.closeRect.Y - this.backRect.Y) + this.closeRect.Height) > ArgPoint.Y)))
 				{
 					if (this.closeButtonState != ButtonState.PRESSED)
 					{
@@ -296,7 +296,7 @@ namespace DVDLib
 						// zero-width bar, so this never divides by zero.
 						double x = e.X - this.contrastBarRect.X;
 						x += this.backRect.X;
-						this.contrastProcentage = x / ((double)this.contrastBarRect.Width);
+						this.contrastProcentage = x / this.contrastBarRect.Width;
 						this.Invalidate();
 						// The delegate is copied to a local before the null check, so a handler
 						// removed in between cannot cause a null call. Handlers read the new value
@@ -315,9 +315,9 @@ namespace DVDLib
 				{
 					if (e.Button == MouseButtons.Left)
 					{
-						double num2 = e.X - this.brightnessBarRect.X;
-						num2 += this.backRect.X;
-						this.brightnessProcentage = num2 / ((double)this.brightnessBarRect.Width);
+						double x = e.X - this.brightnessBarRect.X;
+						x += this.backRect.X;
+						this.brightnessProcentage = x / this.brightnessBarRect.Width;
 						this.Invalidate();
 						BrightnessEventDelegate brightnessEvent = this.BrightnessEvent;
 						if (brightnessEvent != null)
@@ -333,9 +333,9 @@ namespace DVDLib
 				{
 					if (e.Button == MouseButtons.Left)
 					{
-						double num3 = e.X - this.hueBarRect.X;
-						num3 += this.backRect.X;
-						this.hueProcentage = num3 / ((double)this.hueBarRect.Width);
+						double x = e.X - this.hueBarRect.X;
+						x += this.backRect.X;
+						this.hueProcentage = x / this.hueBarRect.Width;
 						this.Invalidate();
 						HueEventDelegate hueEvent = this.HueEvent;
 						if (hueEvent != null)
@@ -351,9 +351,9 @@ namespace DVDLib
 				{
 					if (e.Button == MouseButtons.Left)
 					{
-						double num4 = e.X - this.saturationBarRect.X;
-						num4 += this.backRect.X;
-						this.saturationProcentage = num4 / ((double)this.saturationBarRect.Width);
+						double x = e.X - this.saturationBarRect.X;
+						x += this.backRect.X;
+						this.saturationProcentage = x / this.saturationBarRect.Width;
 						this.Invalidate();
 						SaturationEventDelegate saturationEvent = this.SaturationEvent;
 						if (saturationEvent != null)
@@ -365,10 +365,7 @@ namespace DVDLib
 			}
 			else
 			{
-				Point point = new Point();
-				point.X = e.X;
-				point.Y = e.Y;
-				this.updateStates(point);
+				this.updateStates(e.Location);
 			}
 		}
 
@@ -379,7 +376,7 @@ namespace DVDLib
 		/// </summary>
 		private void OnMouseDown(object sender, MouseEventArgs e)
 		{
-			int val = this.backRect.X + this.backRect.Width;
+			int backRight = this.backRect.X + this.backRect.Width;
 			if (((((this.backButtonRect.X - this.backRect.X) < e.X) && ((this.backButtonRect.X - this.backRect.X) + this.backButtonRect.Width) > e.X) && ((this.backButtonRect.Y - this.backRect.Y) < e.Y)) && ((((this.backButtonRect.Y - this.backRect.Y) + this.backButtonRect.Height) > e.Y)))
 			{
 				if (this.backButtonState != ButtonState.PRESSED)
@@ -396,7 +393,7 @@ namespace DVDLib
 				}
 				this.Invalidate();
 			}
-			else if ((((((this.Width - val) + this.closeRect.X) < e.X) && (((this.Width - val) + this.closeRect.X) + this.closeRect.Width) > e.X) && ((this.closeRect.Y - this.backRect.Y) < e.Y)) && ((((this.closeRect.Y - this.backRect.Y) + this.closeRect.Height) > e.Y)))
+			else if ((((((this.Width - backRight) + this.closeRect.X) < e.X) && (((this.Width - backRight) + this.closeRect.X) + this.closeRect.Width) > e.X) && ((this.closeRect.Y - this.backRect.Y) < e.Y)) && ((((this.closeRect.Y - this.backRect.Y) + this.closeRect.Height) > e.Y)))
 			{
 				// Hiding does not clear any drag flags, and no event is raised.
 				this.Hide();
@@ -410,9 +407,9 @@ namespace DVDLib
 				
 					if (e.Button == MouseButtons.Left)
 					{
-						double num2 = e.X - this.hueBarRect.X;
-						num2 += this.backRect.X;
-						this.hueProcentage = num2 / ((double)this.hueBarRect.Width);
+						double x = e.X - this.hueBarRect.X;
+						x += this.backRect.X;
+						this.hueProcentage = x / this.hueBarRect.Width;
 						this.hueChange = true;
 						this.Invalidate();
 						HueEventDelegate hueEvent = this.HueEvent;
@@ -426,9 +423,9 @@ namespace DVDLib
 				{
 					if (e.Button == MouseButtons.Left)
 					{
-						double num3 = e.X - this.saturationBarRect.X;
-						num3 += this.backRect.X;
-						this.saturationProcentage = num3 / ((double)this.saturationBarRect.Width);
+						double x = e.X - this.saturationBarRect.X;
+						x += this.backRect.X;
+						this.saturationProcentage = x / this.saturationBarRect.Width;
 						this.saturationChange = true;
 						this.Invalidate();
 						SaturationEventDelegate saturationEvent = this.SaturationEvent;
@@ -443,9 +440,9 @@ namespace DVDLib
 					
 					if (e.Button == MouseButtons.Left)
 					{
-						double num4 = e.X - this.contrastBarRect.X;
-						num4 += this.backRect.X;
-						this.contrastProcentage = num4 / ((double)this.contrastBarRect.Width);
+						double x = e.X - this.contrastBarRect.X;
+						x += this.backRect.X;
+						this.contrastProcentage = x / this.contrastBarRect.Width;
 						this.contrastChange = true;
 						this.Invalidate();
 						ContrastEventDelegate contrastEvent = this.ContrastEvent;
@@ -459,9 +456,9 @@ namespace DVDLib
 				{
 					if (e.Button == MouseButtons.Left)
 					{
-						double num = e.X - this.brightnessBarRect.X;
-						num += this.backRect.X;
-						this.brightnessProcentage = num / ((double)this.brightnessBarRect.Width);
+						double x = e.X - this.brightnessBarRect.X;
+						x += this.backRect.X;
+						this.brightnessProcentage = x / this.brightnessBarRect.Width;
 						this.brightnessChange = true;
 						this.Invalidate();
 						
