@@ -100,8 +100,6 @@ namespace DVDLib
         /// </summary>
         public void mousewheel(int delta)
         {
-            int offset = Control.MousePosition.Y + fmmH;
-            int topHandler = handlerFrom + (int)(handlerSize * (double)Height) / 2;
             handlerFrom += -delta / 10;
             // Keeps the handle inside the bar. With Height 150 and handlerSize 0.2, handlerFrom
             // stays between 0 and 120.
@@ -109,14 +107,14 @@ namespace DVDLib
             {
                 handlerFrom = 0;
             }
-            else if (handlerFrom > Height - (int)(handlerSize * (double)Height))
+            else if (handlerFrom > Height - (int)(handlerSize * Height))
             {
-                handlerFrom = Height - (int)(handlerSize * (double)Height);
+                handlerFrom = Height - (int)(handlerSize * Height);
             }
-            sendMCC();
+            sendScrollEvent();
             Invalidate();
         }
-        void sendMCC()
+        void sendScrollEvent()
         {
             /*
              * Ef einhverjir hlustendur eru fyrir hendi þá er
@@ -175,10 +173,10 @@ namespace DVDLib
             {
                 handlerFrom = 0;
             }
-            else if (handlerFrom > Height - (int)(handlerSize * (double)Height))
+            else if (handlerFrom > Height - (int)(handlerSize * Height))
             {
-                handlerFrom = Height - (int)(handlerSize * (double)Height);
-                sendMCC();
+                handlerFrom = Height - (int)(handlerSize * Height);
+                sendScrollEvent();
             }
             Graphics  g = e.Graphics;
             //bakgrunnur til þess að setja höndlarann ofaná.
@@ -189,8 +187,8 @@ namespace DVDLib
             g.DrawImage(bottomI, 0, Height - 8 - invisible);
 
             //hæðin á höndlaranum
-            int localHeight = (int)((double)handlerSize * (double)Height);
-            g.DrawImage(handle, new Rectangle(0, handlerFrom + 8 + invisible, Width - 2, (int)((((double)localHeight * 1.01) - 26))));
+            int localHeight = (int)(handlerSize * Height);
+            g.DrawImage(handle, new Rectangle(0, handlerFrom + 8 + invisible, Width - 2, (int)(localHeight * 1.01 - 26)));
             //höndlarinn
             g.DrawImage(topII, 0, handlerFrom + invisible);
             g.DrawImage(bottomII, 0, handlerFrom + localHeight - 8 - invisible);
@@ -228,7 +226,7 @@ namespace DVDLib
             // Only a press strictly inside the handle starts a drag, and offset keeps the point
             // where it was grabbed. A press elsewhere still starts the timer, which steps the
             // handle.
-            if (n.Y > handlerFrom && n.Y < handlerFrom + (int)(handlerSize * (double)Height))
+            if (n.Y > handlerFrom && n.Y < handlerFrom + (int)(handlerSize * Height))
             {
                 dragging = true;
                 offset = n.Y - handlerFrom;
@@ -246,20 +244,19 @@ namespace DVDLib
             // Listeners are told and the bar is redrawn only when a tick actually moved the
             // handle.
             int tempHandlerFrom = handlerFrom;
-            int offset = Control.MousePosition.Y + fmmH;
-            // This is the handle's bottom edge, since it adds the full handle height to its top.
-            int topHandler = handlerFrom + (int)(handlerSize * (double)Height);
+            int mouseY = Control.MousePosition.Y + fmmH;
+            int bottomHandler = handlerFrom + (int)(handlerSize * Height);
             if (dragging == false)
             {
                 //höfum þetta svona minni pirringur fyrir skrunlistann þegar hann
                 //er nálægt músinni þegar músin er niðri
-                if (offset < topHandler)
+                if (mouseY < bottomHandler)
                 {
                     // Steps the bottom edge towards the mouse by at most 20 pixels a tick, so it
                     // stops at the mouse instead of overshooting.
-                    if (offset - topHandler > -20)
+                    if (mouseY - bottomHandler > -20)
                     {
-                        handlerFrom += offset - topHandler;
+                        handlerFrom += mouseY - bottomHandler;
                     }
                     else
                     {
@@ -271,27 +268,27 @@ namespace DVDLib
                     }
                     if (tempHandlerFrom != handlerFrom)
                     {
-                        sendMCC();
+                        sendScrollEvent();
                         Invalidate();
                     }
                 }
-                else if (offset > topHandler)
+                else if (mouseY > bottomHandler)
                 {
-                    if (offset - topHandler < 20)
+                    if (mouseY - bottomHandler < 20)
                     {
-                        handlerFrom += offset - topHandler;
+                        handlerFrom += mouseY - bottomHandler;
                     }
                     else
                     {
                         handlerFrom += 20;
                     }
-                    if (handlerFrom > Height - (int)(handlerSize * (double)Height))
+                    if (handlerFrom > Height - (int)(handlerSize * Height))
                     {
-                        handlerFrom = Height - (int)(handlerSize * (double)Height);
+                        handlerFrom = Height - (int)(handlerSize * Height);
                     }
                     if (tempHandlerFrom != handlerFrom)
                     {
-                        sendMCC();
+                        sendScrollEvent();
                         Invalidate();
                     }
                 }
@@ -300,18 +297,18 @@ namespace DVDLib
             {
                 // While dragging, the top follows the mouse less the grab offset, clamped to the
                 // bar.
-                handlerFrom = -this.offset + offset;
+                handlerFrom = -this.offset + mouseY;
                 if (handlerFrom < 0)
                 {
                     handlerFrom = 0;
                 }
-                else if (handlerFrom > Height - (int)(handlerSize * (double)Height))
+                else if (handlerFrom > Height - (int)(handlerSize * Height))
                 {
-                    handlerFrom = Height - (int)(handlerSize * (double)Height);
+                    handlerFrom = Height - (int)(handlerSize * Height);
                 }
                 if (tempHandlerFrom != handlerFrom)
                 {
-                    sendMCC(); 
+                    sendScrollEvent(); 
                     Invalidate();
                 }
             }
